@@ -23,6 +23,19 @@ namespace PGEDITOR3
         public float[] gDestCurrent;//外部由设置文件设置
         public bool EN;
 
+        public ConstantCurrent()
+        {
+            gDestCurrent = new float[MaxChannel];
+            ColorCtrlPIN = new int[MaxChannel, 3];
+            OutPutColorPinVoltage = Enumerable.Range(0, MaxChannel).Select(i => new float[3]).ToArray();
+            dtCSV = new DataTable();
+            for (int i = 0; i < MaxChannel; i++)
+                for (int j = 0; j < 4; j++) dtCSV.Columns.Add(colNames[j] + i);
+            dtCSV.Columns.Add("状态");
+            dtCSV.Columns.Add("Time");
+            dtCSV.Columns.Add("PatternName");
+        }
+
         //串并/背靠背选择时调用的配置函数
         public int[,] ColorCtrlPIN { get; private set; }
         public float[][] OutPutColorPinVoltage { get; private set; }

@@ -230,6 +230,7 @@ namespace PGEDITOR3
                 chartInfo.MouseDown += UserChart_Click;
                 chartInfo.Dock = DockStyle.None;
                 chartInfo.MouseWheel += FlpChart_MouseWheel;
+                chartInfo.ContextMenuStrip = this.contextMenuStrip1;
                 chartInfo.AddData(points, name);
 
                 Size oneSize = chartInfo.Size;
@@ -616,10 +617,24 @@ namespace PGEDITOR3
 
         private void BtnCopyRow_Click(object sender, EventArgs e)
         {
+            DataTable dt = this.dViewPinWave.DataSource as DataTable;
+            if (dt == null || this.dViewPinWave.SelectedRows.Count == 0)
+                return;
+
+            rowSRC = dt.Rows[this.dViewPinWave.SelectedRows[0].Index].ItemArray;
         }
+        object[] rowSRC = null;
 
         private void BtnPasteRow_Click(object sender, EventArgs e)
         {
+            DataTable dt = this.dViewPinWave.DataSource as DataTable;
+            if (dt == null || this.rowSRC == null)
+                return;
+
+            dt.Rows.Add(this.rowSRC);
+            renumAddress(dt);
+
+            UpdatePinWaveSlice(dt);
         }
 
         /// <summary>

@@ -762,6 +762,8 @@ namespace PGEDITOR3
 
                 uint vCCChanel = Convert.ToUInt32(textBoxVCCChanel.Text);
                 uint vEEChanel = Convert.ToUInt32(textBoxVEEChanel.Text);
+
+                formMain.drv.SetDCVoltage(new int[] { (int)vCCChanel, (int)vEEChanel }, new float[] { vCCVoltage, vEEVoltage });
             }
             catch (Exception ex)
             {
