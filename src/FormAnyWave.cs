@@ -167,6 +167,10 @@ namespace PGEDITOR3
 
             DataTable dt = pattFile.GetPinWaveDataTable(rowIndex);
 
+            // The drop-downs of the last pin are not generated columns and would stay in front of
+            // the new ones, so grid and table indexes would no longer match.
+            this.dViewPinWave.DataSource = null;
+            this.dViewPinWave.Columns.Clear();
             this.dViewPinWave.DataSource = dt;
             this.dViewPinWave.AutoColumnSize(true);
             this.dViewPinWave.EnableColumnSort(false);

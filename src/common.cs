@@ -15,7 +15,8 @@ namespace PGEDITOR3 {
 
         public static Dictionary<string, Color> dictColor = new Dictionary<string, Color>();
 
-        public static OleDbConnection objConn = new OleDbConnection();
+        // Made by WriteExcel: Mono has no OLE DB, so a connection made here would stop the class from loading.
+        public static OleDbConnection objConn;
         public static string WriteExcel(Dictionary<string, string> dic, string filepath)
         {
             try

@@ -18,6 +18,7 @@ namespace PGEDITOR3.Tests
         public static void Run(Action body)
         {
             Exception error = null;
+            string home = Environment.CurrentDirectory;
             var thread = new Thread(() =>
             {
                 try
@@ -32,6 +33,9 @@ namespace PGEDITOR3.Tests
                 finally
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+                    string run = Environment.CurrentDirectory;
+                    Environment.CurrentDirectory = home;
+                    try { Directory.Delete(run, true); } catch (IOException) { }
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
