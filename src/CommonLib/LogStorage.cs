@@ -33,7 +33,7 @@ namespace CommonLib.LOG
             foreach (Control c in ctrl.Controls)
             {
                 if (c is Button || c is CheckBox)
-                    c.Click += (s, e) => Add(LogLevel.INFO, ctrl.Name + " 点击 " + ((Control)s).Text);
+                    c.Click += (s, e) => Add(LogLevel.INFO, ((Control)s).FindForm()?.Name + " 点击 " + ((Control)s).Text);
                 HookAllCtrlLogHandler(c);
             }
         }

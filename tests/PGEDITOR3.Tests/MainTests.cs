@@ -31,6 +31,8 @@ namespace PGEDITOR3.Tests
             Groups.Write();
             var main = new FormMain();
             main.Show();
+            // the test ticks the loop itself
+            Ui.Get<System.Windows.Forms.Timer>(main, "timerLoop").Stop();
             foreach (DataRow r in Ui.Get<DataTable>(main, "dtSelectRecipe").Rows)
                 r.ItemArray = new object[] { r["Name"], time, constCurrent, target, ucp };
             main.drv.SetDCVoltage(Enumerable.Range(40, 30).ToArray(), Enumerable.Repeat(5f, 30).ToArray());
