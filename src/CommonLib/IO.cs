@@ -49,8 +49,7 @@ namespace CommonLib.IO
             ISheet sheet = book.CreateSheet(sheetName);
             IRow header = sheet.CreateRow(0);
             for (int c = 0; c < dt.Columns.Count; c++) header.CreateCell(c).SetCellValue(dt.Columns[c].ColumnName);
-            DataRow[] rows;
-            lock (dt) rows = dt.Select();
+            DataRow[] rows = dt.Select();
             for (int r = 0; r < rows.Length; r++)
             {
                 IRow row = sheet.CreateRow(r + 1);
