@@ -274,7 +274,7 @@ namespace PGEDITOR3
                     dr[colname] = OutPutColorPinVoltage[i][j].ToString("F3");
                 }
                 colname = colNames[3] + i;
-                dr[colname] = currents[i].ToString("F1");//各屏总电流,1位小数位够了(28毫安,延伸到10个也可控制在0.7脉宽以内)
+                if (i < currents.Length) dr[colname] = currents[i].ToString("F1");//各屏总电流,1位小数位够了(28毫安,延伸到10个也可控制在0.7脉宽以内)
             }
             if (bAdd) dr["状态"] = "初始状态";
             dr["Time"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
@@ -453,14 +453,11 @@ namespace PGEDITOR3
                         {
                             foreach (int j in dicPowerN[i])
                             {
-                                // The int shift wraps for pin numbers 32 and up (shift count is
-                                // taken mod 32), and the cast through uint means only the low 32
-                                // bits of the mask can ever be cleared.
-                                powertmp &= ~(ulong)(uint)(1 << j);
+                                powertmp &= ~(1UL << j);
                             }
                             foreach (int j in dicPowerP[i])
                             {
-                                powertmp &= ~(ulong)(uint)(1 << j);
+                                powertmp &= ~(1UL << j);
                             }
                             // The error is logged and the pins are driven to MAXVOLTAGE only on
                             // the pass where the confirmation count has already passed UCPMaxCnt,

@@ -89,6 +89,11 @@ namespace PGEDITOR3
                     }
                 }
 
+                // A bound grid cannot hide its current row, so a row that stays shown becomes current first.
+                var hidden = combPIN.DicCombineArray.Values.SelectMany(v => v.Skip(1)).ToList();
+                var shown = dViewPin.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Visible && !hidden.Contains(r.Cells[1].Value.ToString()));
+                if (shown != null) dViewPin.CurrentCell = shown.Cells[1];
+
                 foreach (var item in combPIN.DicCombineArray)
                 {
                     for (int i = 1; i < item.Value.Count; i++)
@@ -420,9 +425,9 @@ namespace PGEDITOR3
             // sharing one table.
             DataTable dt = this.dtSRC.Copy();
 
-            this.dViewPinWave.DataSource = dt;
-
             UpdatePinWaveSlice(dt);
+            // Shows the pasted slices as selecting the pin does, drop-downs and column order included.
+            dViewPin_SelectionChanged(sender, e);
         }
 
         /// <summary>
@@ -528,7 +533,7 @@ namespace PGEDITOR3
                             dtWav.Rows[e.RowIndex]["voltage"] = volValue;
                         }
                         break;
-                    case "voltage":
+                    case "Voltage":
                         dtWav.Rows[e.RowIndex]["voltageType"] = "";
                         break;
 

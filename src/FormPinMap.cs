@@ -448,8 +448,8 @@ namespace PGEDITOR3
         {
             DataSet DataSetPG = new DataSet();
 
-            // Only the table created in this form has no DataSet. A table loaded by
-            // ReadPinDefFromXML already belongs to one and cannot be added to a second.
+            // The form's table joins a DataSet at its first save; after that it already belongs
+            // to one and cannot be added to a second.
             if (dtSignalPIN.DataSet == null)
             {
                 DataSetPG.Tables.Add(dtSignalPIN);
@@ -514,14 +514,13 @@ namespace PGEDITOR3
                 DataSetPG.ReadXml(strFileName);
 
                 // A saved definition holds two tables, signal pins first and power pins second. A
-                // file with one table keeps the current signal table and builds the power map from
-                // drv.PowerMap instead.
-                if (DataSetPG.Tables.Count > 1)
+                // file with the signal table alone builds the power map from drv.PowerMap instead.
+                if (DataSetPG.Tables.Count > 0)
                 {
-                    // The loaded table replaces the field, so this must run before the grid is
-                    // bound in FormPinMap_Load, or the grid stays on the old table.
-                    dtSignalPIN.Clear(); dtSignalPIN = null;
-                    dtSignalPIN = DataSetPG.Tables[0];
+                    // Loaded into the tables the grids are bound to, so an import is shown and
+                    // Apply writes what is shown.
+                    dtSignalPIN.Clear(); dtSignalPIN.Merge(DataSetPG.Tables[0]);
+                    dtSignalPIN.TableName = DataSetPG.Tables[0].TableName;
                     PGName = dtSignalPIN.TableName;
 
                     // The combine button shows only for PG names containing "8910", matching the
@@ -534,8 +533,10 @@ namespace PGEDITOR3
                     {
                         BtnCombPIIN.Visible = true;
                     }
-                    dtPowerPIN.Clear(); dtPowerPIN = null;
-                    dtPowerPIN = DataSetPG.Tables[1];
+                }
+                if (DataSetPG.Tables.Count > 1)
+                {
+                    dtPowerPIN.Clear(); dtPowerPIN.Merge(DataSetPG.Tables[1]);
                 }
                 else
                 {
@@ -778,10 +779,10 @@ namespace PGEDITOR3
 
             if (dataGridViewPowerPIN.CurrentRow != null)
             {
-                int index = dataGridViewPowerPIN.CurrentRow.Index;
+                DataRow row = ((DataRowView)dataGridViewPowerPIN.CurrentRow.DataBoundItem).Row;
                 DataTable dt = (DataTable)dataGridViewPowerPIN.DataSource;
 
-                dt.Rows.RemoveAt(index);
+                dt.Rows.Remove(row);
             }
         }
 
@@ -798,9 +799,8 @@ namespace PGEDITOR3
             else
             {
                 int currentRowIndex = dataGridViewPowerPIN.CurrentRow.Index;
-                DataRow drNew = dtPowerPIN.NewRow();
-                dtPowerPIN.Rows.Add(drNew);
                 AddPos = currentRowIndex;
+                dtPowerPIN.Rows.InsertAt(dr, AddPos);
             }
 
             dr[2] = AddPos + 1;

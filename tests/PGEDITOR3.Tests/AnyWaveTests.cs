@@ -87,6 +87,15 @@ namespace PGEDITOR3.Tests
         static string[] Column(DataTable dt, string col) => dt.AsEnumerable().Select(r => r[col].ToString()).ToArray();
 
         [Fact]
+        public void GroupMates_AreHidden_WhenTheGridsFirstPinIsNotFirstInItsGroup() => Ui.Run(() =>
+        {
+            Groups.Write(2, 1, 3);
+            var pins = Ui.Get<DataGridView>(Open(), "dViewPin");
+            // R1, G1 and B1 hidden, R2, G2 and B2 shown
+            Assert.Equal(new[] { false, false, false, true, true, true }, pins.Rows.Cast<DataGridViewRow>().Take(6).Select(r => r.Visible));
+        });
+
+        [Fact]
         public void MoveUpAndDown_SwapSlices_NothingAtTheEdges() => Ui.Run(() =>
         {
             var f = Open();
@@ -163,6 +172,10 @@ namespace PGEDITOR3.Tests
             slices.Rows[0]["voltageType"] = "R1";
             Ui.Call(f, "dViewPinWave_CellEndEdit", null, new DataGridViewCellEventArgs(combo.Index, 0));
             Assert.Equal("6.5", slices.Rows[0]["Voltage"]);
+            // a typed voltage drops the name
+            slices.Rows[0]["Voltage"] = "3";
+            Ui.Call(f, "dViewPinWave_CellEndEdit", null, new DataGridViewCellEventArgs(waves.Columns["Voltage"].Index, 0));
+            Assert.Equal("", slices.Rows[0]["voltageType"]);
         });
 
         [Fact]
@@ -198,7 +211,7 @@ namespace PGEDITOR3.Tests
         });
 
         [Fact]
-        public void CopyAndPasteRow_AddsTheSliceToTheShownPin() => Ui.Run(() =>
+        public void CopyAndPasteRow_AddsTheSliceToTheShownPin_PastePinKeepsTheGridsColumns() => Ui.Run(() =>
         {
             var f = Open();
             var pins = Ui.Get<DataGridView>(f, "dViewPin");
@@ -215,6 +228,13 @@ namespace PGEDITOR3.Tests
             Assert.Same(dt, waves.DataSource);
             Assert.Equal(new object[] { "1", "StepDEC", "", "0.5", "7", "0", "4", "10", "递减" }, dt.Rows[0].ItemArray);
             Assert.Equal(2, dt.Rows.Count);
+
+            Ui.Call(f, "BtnCopy_Click");
+            Select(pins, 6);
+            Ui.Call(f, "BtnPaste_Click");
+            var pasted = (DataTable)waves.DataSource;
+            Assert.Equal(pasted.Columns.Cast<DataColumn>().Select(c => c.ColumnName), waves.Columns.Cast<DataGridViewColumn>().Select(c => c.DataPropertyName));
+            Assert.IsType<DataGridViewComboBoxColumn>(waves.Columns["voltageType"]);
         });
     }
 }

@@ -23,12 +23,12 @@ namespace PGEDITOR3.Tests
         });
 
         /// <summary>
-        /// FormMain on the sample folder with its panels grouped, the recipe's rows set, and every
-        /// colour pin (DA_1..DC_10, channels 40..69) at 5 V, so each panel draws 40 mA.
+        /// FormMain on the sample folder with its panels (all ten, or those given) grouped, the recipe's
+        /// rows set, and every colour pin (DA_1..DC_10, channels 40..69) at 5 V, so each panel draws 40 mA.
         /// </summary>
-        static FormMain Start(bool constCurrent, float target, float ucp, string time)
+        static FormMain Start(bool constCurrent, float target, float ucp, string time, params int[] panels)
         {
-            Groups.Write();
+            Groups.Write(panels);
             var main = new FormMain();
             main.Show();
             // the test ticks the loop itself
@@ -47,7 +47,7 @@ namespace PGEDITOR3.Tests
         [Fact]
         public void ConstantCurrent_MovesColourVoltagesTowardTheTarget_LogsToXls_StopsAtPowerOff() => Ui.Run(() =>
         {
-            var main = Start(true, 100, 0, "00:00:00");
+            var main = Start(true, 100, 0, "00:00:00", 1, 2, 3);
             Ui.Get<CheckBox>(main, "chkConstCurrent").Checked = true;
             Ui.Call(main, "BtnPower_Click");
             Tick(main, 2);
@@ -55,7 +55,9 @@ namespace PGEDITOR3.Tests
             Tick(main);
             // 60 mA short: each colour pin falls by 60 × 0.004 V
             Assert.Equal(4.76f, main.drv.SignalInfo.vol_cur[40].Voltage, 3);
-            Assert.Equal(4.76f, main.drv.SignalInfo.vol_cur[69].Voltage, 3);
+            // DC_3 of the third panel; DC_10 of no panel
+            Assert.Equal(4.76f, main.drv.SignalInfo.vol_cur[62].Voltage, 3);
+            Assert.Equal(5f, main.drv.SignalInfo.vol_cur[69].Voltage);
 
             string xls = string.Format("{0}_恒流调节.xls", DateTime.Now.ToLongDateString());
             Ui.Pump(() => File.Exists(xls) && new FileInfo(xls).Length > 0);
@@ -66,6 +68,7 @@ namespace PGEDITOR3.Tests
                 Assert.Equal("Pin1_V_0", sheet.GetRow(0).GetCell(0).StringCellValue);
                 Assert.Equal("5.000", sheet.GetRow(1).GetCell(0).StringCellValue);
                 Assert.Equal("40.0", sheet.GetRow(1).GetCell(3).StringCellValue);
+                Assert.Equal("", sheet.GetRow(1).GetCell(15).StringCellValue);
                 Assert.Equal("初始状态", sheet.GetRow(1).GetCell(40).StringCellValue);
             }
 
@@ -78,14 +81,17 @@ namespace PGEDITOR3.Tests
         [Fact]
         public void Ucp_CutsThePowerOfLowChannels_AfterMoreThanUcpMaxCntLowPasses() => Ui.Run(() =>
         {
+            // the first panel on POWER33 and POWER34: power pins 32 and 33
+            File.WriteAllText(Ui.Demo("Pattern.EXAMPLE.xml"), File.ReadAllText(Ui.Demo("Pattern.EXAMPLE.xml")).Replace(">POWER1<", ">POWER33<").Replace(">POWER2<", ">POWER34<"));
             var main = Start(false, 0, 100, "00:00:00");
             Ui.Call(main, "BtnPower_Click");
             // three passes of delay after the pattern is read, then six low passes
             Tick(main, 9);
             Assert.Equal(0xFFFFFFFFu, main.drv.PowerStage[0]);
             Tick(main);
-            Assert.Equal(0u, main.drv.PowerStage[0] & 0xFFFFF);
-            Assert.Equal(0f, main.drv.PowerInfo.vol_cur[1].Current);
+            Assert.Equal(3u, main.drv.PowerStage[0] & 0xFFFFF);
+            Assert.Equal(0u, main.drv.PowerStage[1] & 3);
+            Assert.Equal(0f, main.drv.PowerInfo.vol_cur[33].Current);
         });
 
         [Fact]

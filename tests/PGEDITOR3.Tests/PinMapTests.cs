@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
@@ -75,6 +76,25 @@ namespace PGEDITOR3.Tests
         });
 
         [Fact]
+        public void Save_OfAFolderWithPatternFilesOnly_ShowsTheSamePinsWhenOpenedAgain() => Ui.Run(() =>
+        {
+            Directory.CreateDirectory(Path.Combine("mtp", "Pats"));
+            File.Copy(Ui.Demo("W.pattern"), Path.Combine("mtp", "Pats", "W.pattern"));
+            var main = new FormMain();
+            // the PG type, asked for the definition and then for OLEDDef.xml
+            Action<Form> pgType = box => { box.Controls["combo"].Text = "OMF8910"; box.DialogResult = DialogResult.OK; };
+            Ui.WhenShown(f => f.Text == "请输入PG类型", box => { pgType(box); Ui.WhenShown(f => f.Text == "请输入PG类型", pgType); });
+            Ui.Call(Open(main, "Pats"), "BtnSave_Click");
+
+            var pinMap = Open(main, "Pats");
+            var grid = Ui.Get<DataGridView>(pinMap, "DataGridPinName");
+            Assert.Equal(30, grid.Rows.Count);
+            Assert.Equal("R1", grid.Rows[0].Cells[1].Value);
+            // one row a cell of the driver's PowerMap [20, 2]
+            Assert.Equal(40, Ui.Get<DataGridView>(pinMap, "dataGridViewPowerPIN").Rows.Count);
+        });
+
+        [Fact]
         public void WriteVoltage_SetsTheColourPins_AndFlashAlternatesTheTwoSets() => Ui.Run(() =>
         {
             var main = new FormMain();
@@ -111,11 +131,22 @@ namespace PGEDITOR3.Tests
         {
             var pinMap = Open(new FormMain());
             var grid = Ui.Get<DataGridView>(pinMap, "dataGridViewPowerPIN");
+            var dt = (DataTable)grid.DataSource;
+            grid.CurrentCell = grid.Rows[3].Cells[0];
+            grid.EndEdit();
             Ui.Call(pinMap, "BtnAddPIN_Click");
             Assert.Equal(21, grid.Rows.Count);
-            grid.CurrentCell = grid.Rows[2].Cells[0];
+            Assert.Equal(new[] { " ", " ", "4" }, dt.Rows[3].ItemArray);
+            Assert.Equal("VSS10", dt.Rows[20]["PowerPINName"]);
+
+            grid.Sort(grid.Columns["PowerPINName"], ListSortDirection.Ascending);
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == "VDD7").Cells[0];
+            grid.EndEdit();
             Ui.Call(pinMap, "BtnRemovePIN_Click");
-            Assert.Equal(20, ((DataTable)grid.DataSource).Rows.Count);
+            Assert.Equal(20, dt.Rows.Count);
+            var names = dt.AsEnumerable().Select(r => r["PowerPINName"]).ToList();
+            Assert.DoesNotContain("VDD7", names);
+            Assert.Contains("VSS4", names);
         });
 
         [Fact]
@@ -168,22 +199,43 @@ namespace PGEDITOR3.Tests
             Assert.Contains("RX", freePins);
         });
 
-        [Fact]
-        public void Import_FromAPatternFile_TakesItsPinNames() => Ui.Run(() =>
+        static void Import(FormPinMap pinMap, string file)
         {
-            File.WriteAllLines(Ui.Demo("Other.pattern"), new[] { "SA1,VGH,1", "SA2,VGL,0" });
-            var pinMap = Open(new FormMain());
             Ui.WhenShown<FormImport>(f => Ui.Press(f, "BtnOK"));
             // Mono's file dialog: its form's owner holds the file name box and the Open button
             Ui.WhenShown(f => f.GetType().Name == "DialogForm", f =>
             {
                 object dialog = Field(f, "owner");
-                ((ComboBox)Field(dialog, "fileNameComboBox")).Text = Ui.Demo("Other.pattern");
+                ((ComboBox)Field(dialog, "fileNameComboBox")).Text = file;
                 ((Button)Field(dialog, "openSaveButton")).PerformClick();
             });
             Ui.Call(pinMap, "BtnImport_Click");
+        }
+
+        [Fact]
+        public void Import_FromAPatternFile_TakesItsPinNames_FromADefinitionShowsItAndApplyWritesIt() => Ui.Run(() =>
+        {
+            File.WriteAllLines(Ui.Demo("Other.pattern"), new[] { "SA1,VGH,1", "SA2,VGL,0" });
+            var pinMap = Open(new FormMain());
+            Import(pinMap, Ui.Demo("Other.pattern"));
             var names = Ui.Get<DataTable>(pinMap, "dtSignalPIN").AsEnumerable().Select(r => r["OLED_PinName"]);
             Assert.Equal(new[] { "VGH", "VGL" }, names);
+
+            // another folder's definition, its first pin renamed and its first power pin gone
+            var ds = new DataSet();
+            ds.ReadXml(Ui.Demo("Pattern.EXAMPLE.xml"));
+            ds.Tables[0].Rows[0]["OLED_PinName"] = "RX";
+            ds.Tables[1].Rows.RemoveAt(0);
+            Directory.CreateDirectory(Path.Combine("mtp", "Other"));
+            ds.WriteXml(Path.Combine("mtp", "Other", "Pattern.EXAMPLE.xml"));
+            Import(pinMap, Path.Combine(Environment.CurrentDirectory, "mtp", "Other", "Pattern.EXAMPLE.xml"));
+            Assert.Equal("RX", Ui.Get<DataGridView>(pinMap, "DataGridPinName").Rows[0].Cells[1].Value);
+            Assert.Equal(19, Ui.Get<DataGridView>(pinMap, "dataGridViewPowerPIN").Rows.Count);
+            Ui.Call(pinMap, "BtnSave_Click");
+            ds = new DataSet();
+            ds.ReadXml(Ui.Demo("Pattern.EXAMPLE.xml"));
+            Assert.Equal("RX", ds.Tables[0].Rows[0]["OLED_PinName"]);
+            Assert.Equal(19, ds.Tables[1].Rows.Count);
         });
     }
 }
