@@ -236,9 +236,9 @@ namespace PGEDITOR3
         {
             this.RGBPINArray = new int[,]
             {
-                { 40, 41, 42, 43, 44, 75, 76, 77, 78, 79 },
-                { 45, 46, 47, 48, 49, 80, 81, 82, 83, 84 },
-                { 50, 51, 52, 53, 54, 85, 86, 87, 88, 89 }
+                { 40, 41, 42, 43, 44, 45, 46, 47, 48, 49 },
+                { 50, 51, 52, 53, 54, 55, 56, 57, 58, 59 },
+                { 60, 61, 62, 63, 64, 65, 66, 67, 68, 69 }
             };
         }
 
@@ -267,11 +267,12 @@ namespace PGEDITOR3
         public bool AddArrayName(string ArrayName)
         {
             bool ret = false;
-            // An existing name is left untouched, and false is returned in every case.
+            // An existing name is left untouched and gives false; a new group gives true.
             if (!DicCombineArray.ContainsKey(ArrayName))
             {
                 var newList = new BindingList<string>();
                 DicCombineArray.Add(ArrayName, newList);
+                ret = true;
             }
             return ret;
         }
@@ -379,10 +380,12 @@ namespace PGEDITOR3
                 foreach (DataRow row in rows)
                 {
                     var pinNameNo = row[0].ToString();
+                    var signalName = row[1];
                     // The whole source row is copied onto every row in the same group, and then
-                    // column 0 is restored so each row keeps its own number.
+                    // columns 0 and 1 are restored so each row keeps its own number and signal name.
                     row.ItemArray = arrayRow;
                     row[0] = pinNameNo;
+                    row[1] = signalName;
                 }
             }
         }

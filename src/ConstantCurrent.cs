@@ -159,10 +159,10 @@ namespace PGEDITOR3
                                 if (adjv < -MaxStep) adjv = -MaxStep;
                                 for (int k = 0; k < 3; k++)
                                 {
-                                    // A pin already above 6 V is left unchanged this round, so the
-                                    // downward clamp to MAXVOLTAGE only matters for pins that rise
-                                    // past 6 during this step.
-                                    if (OutPutColorPinVoltage[channel][k] > 6) continue; //耐压6伏
+                                    // A pin already above 6 V is not raised further this round, but
+                                    // it can still be lowered; the clamp to MAXVOLTAGE only matters
+                                    // for pins that rise past 6 during this step.
+                                    if (OutPutColorPinVoltage[channel][k] > 6 && adjv < 0) continue; //耐压6伏
                                     OutPutColorPinVoltage[channel][k] -= adjv;
                                     if (OutPutColorPinVoltage[channel][k] > MAXVOLTAGE) OutPutColorPinVoltage[channel][k] = MAXVOLTAGE;
                                     if (OutPutColorPinVoltage[channel][k] < MINVOLTAGE) OutPutColorPinVoltage[channel][k] = MINVOLTAGE;//负压总为0
@@ -288,12 +288,14 @@ namespace PGEDITOR3
         private void SaveDataTable(DataTable dtCSV)
         {
             // At most one export runs at a time; a row added while one is running is written by
-            // the next export, and the cached table is shared with that background task.
+            // the next export. The background task writes a copy, so the cached table can change
+            // while it runs.
             if (taskSaveDt == null || taskSaveDt.IsCompleted)
             {
+                DataTable copy = dtCSV.Copy();
                 taskSaveDt = Task.Run(() =>
                 {
-                    ExcelFileHelper.ExportToExcel(dtCSV, "恒流", string.Format("{0}_恒流调节.xls", DateTime.Now.ToLongDateString()));
+                    ExcelFileHelper.ExportToExcel(copy, "恒流", string.Format("{0}_恒流调节.xls", DateTime.Now.ToLongDateString()));
                     return true; ;
                 });
             }
@@ -472,9 +474,10 @@ namespace PGEDITOR3
                         }
                     }
                 }
-                // UCPSureCnt is only bumped here when at least one channel is under the limit, so
-                // power is cut only after more than UCPMaxCnt such passes in a row without a
-                // reset; the post-increment compares the old count.
+                // UCPSureCnt is only bumped here when at least one channel is under the limit and
+                // reset by a pass with none, so power is cut only after more than UCPMaxCnt such
+                // passes in a row; the post-increment compares the old count.
+                if (powertmp == allON) UCPSureCnt = 0;
                 if (powertmp != allON && UCPSureCnt++ > UCPMaxCnt)
                 {
                     //允许操作Power控制引脚SW位图

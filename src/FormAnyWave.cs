@@ -599,7 +599,8 @@ namespace PGEDITOR3
             int rowIndex = this.dViewPin.SelectedRows[0].Index;
             pattFile.UpdatePinWaveSlice(rowIndex, dt);
 
-            float period = Convert.ToSingle(this.textBoxCycle.Text);
+            // A Cycle box that does not parse gives 0, so nothing is padded.
+            float.TryParse(this.textBoxCycle.Text, out float period);
             //max use time cycle 
             pattFile.AutoCompleteTime(rowIndex, period);
 
@@ -736,6 +737,7 @@ namespace PGEDITOR3
         {
             // Also clears common.dictColor and leaves a "Default" placeholder, the same as
             // removing the last chart.
+            foreach (Control chart in this.fPanel1.Controls.Cast<Control>().ToList()) chart.Dispose();
             this.fPanel1.Controls.Clear();
             common.dictColor.Clear();
             MyChartX chartInfo = new MyChartX();
@@ -767,6 +769,7 @@ namespace PGEDITOR3
             {
                 common.dictColor.Remove(userChart.Name);
             }
+            userChart.Dispose();
             if (this.fPanel1.Controls.OfType<MyChartX>().ToList().Count == 0)
             {
                 userChart = new MyChartX();

@@ -212,8 +212,8 @@ namespace PGEDITOR3
                     DataRow drNew = dtSignalPIN.NewRow();
                     drNew.SetField<string>("PG_PinName", sPIN[0]);
 
-                    if (sPIN.Count() > 1)
-                        drNew.SetField<string>("OLED_PinName", sPIN[1]);
+                    // The OLED name is part of the key, so a line without one gets an empty name.
+                    drNew.SetField<string>("OLED_PinName", sPIN.Count() > 1 ? sPIN[1] : string.Empty);
 
                     dtSignalPIN.Rows.Add(drNew);
                 }
@@ -444,7 +444,7 @@ namespace PGEDITOR3
 
         string[] PGTypes = { "OMF6901", "OMF6902", "OMF6904", "OMF6908", "OMF8910" };
 
-        private void WritePINDefToXML()
+        private bool WritePINDefToXML()
         {
             DataSet DataSetPG = new DataSet();
 
@@ -456,11 +456,11 @@ namespace PGEDITOR3
             }
 
             // The table name is the PG type and becomes an element name in the XML. A cancelled
-            // prompt returns null and nothing is written.
+            // prompt returns null, nothing is written and false tells the save to stop.
             if (!PGTypes.Contains(dtSignalPIN.TableName))
             {
                 var strPGTypes = CustomWindows.ComboBoxInputBox("请输入PG类型", PGTypes, "");
-                if (strPGTypes == null) return;
+                if (strPGTypes == null) return false;
                 dtSignalPIN.TableName = strPGTypes;
             }
 
@@ -487,7 +487,7 @@ namespace PGEDITOR3
                 File.Delete(@".\mtp\" + strDirectory + "\\" + PG_PIN_OLD_DEF_FILE_EXAMPLE);
             }
 
-
+            return true;
         }
 
         public void InitPowerPinMap()
@@ -540,7 +540,7 @@ namespace PGEDITOR3
                 }
                 else
                 {
-                    InitPowerPinMap();
+                    dtPowerPIN.Clear(); InitPowerPinMap();
                 }
             }
             catch (Exception ex)
@@ -593,7 +593,7 @@ namespace PGEDITOR3
             {
                 //Save Power PIN
 
-                WritePINDefToXML(); //Save PG PIN 
+                if (!WritePINDefToXML()) return; //Save PG PIN 
                 SaveOledDefInfo();
 
 
@@ -666,6 +666,7 @@ namespace PGEDITOR3
                                 break;
                         }
                     }
+                    openFile.Dispose();
                 }
                 else
                 {
@@ -674,8 +675,10 @@ namespace PGEDITOR3
                     {
 
                     }
+                    formImportFromPGFile.Dispose();
                 }
             }
+            formImport.Dispose();
         }
 
         private void BtnWriteVoltage_Click(object sender, EventArgs e)
@@ -726,12 +729,19 @@ namespace PGEDITOR3
                 BtnWriteVoltage_Click(sender, e);
             else
             {
-
-                var formMain = (this.Tag as FormMain);
-                float voltageR2 = Convert.ToSingle(textBoxR2.Text);
-                float voltageG2 = Convert.ToSingle(textBoxG2.Text);
-                float voltageB2 = Convert.ToSingle(textBoxB2.Text);
-                formMain.drv.Set_RGB_V(voltageR2, voltageG2, voltageB2);
+                try
+                {
+                    var formMain = (this.Tag as FormMain);
+                    float voltageR2 = Convert.ToSingle(textBoxR2.Text);
+                    float voltageG2 = Convert.ToSingle(textBoxG2.Text);
+                    float voltageB2 = Convert.ToSingle(textBoxB2.Text);
+                    formMain.drv.Set_RGB_V(voltageR2, voltageG2, voltageB2);
+                }
+                catch (Exception ex)
+                {
+                    // Logged, not shown: the timer goes on ticking under a message box.
+                    LogStorage.Logs.Add(LogLevel.ERROR, ex.Message + ex.StackTrace);
+                }
             }
 
             voltageState = !voltageState;

@@ -95,6 +95,7 @@ namespace PGEDITOR3 {
             }
             catch (Exception ex)
             {
+                objConn?.Close();
                 return ex.Message;
             }
 

@@ -96,7 +96,7 @@ namespace PGEDITOR3.Tests
         });
 
         [Fact]
-        public void MoveUpAndDown_SwapSlices_NothingAtTheEdges() => Ui.Run(() =>
+        public void MoveUpAndDown_SwapSlices_NothingAtTheEdges_NoPaddingWithoutACycle() => Ui.Run(() =>
         {
             var f = Open();
             var waves = Ui.Get<DataGridView>(f, "dViewPinWave");
@@ -114,6 +114,9 @@ namespace PGEDITOR3.Tests
             Select(waves, 2);
             Ui.Call(f, "BtnDown_Click");
             Assert.Equal(new[] { "StepDEC", "Level", "Level" }, Column(dt, "Wave Type"));
+            f.Controls.Find("textBoxCycle", true)[0].Text = "";
+            Ui.Call(f, "BtnNew_Click");
+            Assert.Equal(4, f.pattFile.GetPinWaveDataTable(0).Rows.Count);
         });
 
         [Fact]

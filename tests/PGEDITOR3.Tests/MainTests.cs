@@ -48,6 +48,8 @@ namespace PGEDITOR3.Tests
         public void ConstantCurrent_MovesColourVoltagesTowardTheTarget_LogsToXls_StopsAtPowerOff() => Ui.Run(() =>
         {
             var main = Start(true, 100, 0, "00:00:00", 1, 2, 3);
+            // DA_3 of the third panel above 6 V, SA1 below 5 V: the mean stays 5 V
+            main.drv.SetDCVoltage(new[] { 42, 0 }, new[] { 6.5f, 3.5f });
             Ui.Get<CheckBox>(main, "chkConstCurrent").Checked = true;
             Ui.Call(main, "BtnPower_Click");
             Tick(main, 2);
@@ -57,6 +59,8 @@ namespace PGEDITOR3.Tests
             Assert.Equal(4.76f, main.drv.SignalInfo.vol_cur[40].Voltage, 3);
             // DC_3 of the third panel; DC_10 of no panel
             Assert.Equal(4.76f, main.drv.SignalInfo.vol_cur[62].Voltage, 3);
+            // a pin above 6 V can still be lowered
+            Assert.Equal(6.26f, main.drv.SignalInfo.vol_cur[42].Voltage, 3);
             Assert.Equal(5f, main.drv.SignalInfo.vol_cur[69].Voltage);
 
             string xls = string.Format("{0}_恒流调节.xls", DateTime.Now.ToLongDateString());
@@ -79,14 +83,20 @@ namespace PGEDITOR3.Tests
         });
 
         [Fact]
-        public void Ucp_CutsThePowerOfLowChannels_AfterMoreThanUcpMaxCntLowPasses() => Ui.Run(() =>
+        public void Ucp_CutsThePowerOfLowChannels_AfterMoreThanUcpMaxCntLowPassesInARow() => Ui.Run(() =>
         {
             // the first panel on POWER33 and POWER34: power pins 32 and 33
             File.WriteAllText(Ui.Demo("Pattern.EXAMPLE.xml"), File.ReadAllText(Ui.Demo("Pattern.EXAMPLE.xml")).Replace(">POWER1<", ">POWER33<").Replace(">POWER2<", ">POWER34<"));
             var main = Start(false, 0, 100, "00:00:00");
             Ui.Call(main, "BtnPower_Click");
-            // three passes of delay after the pattern is read, then six low passes
-            Tick(main, 9);
+            // three passes of delay after the pattern is read, five low passes, one with no
+            // channel under the limit, then six low passes
+            Tick(main, 8);
+            var recipe = Ui.Get<DataTable>(main, "dtSelectRecipe");
+            foreach (DataRow r in recipe.Rows) r["UCPCurrent"] = 0f;
+            Tick(main);
+            foreach (DataRow r in recipe.Rows) r["UCPCurrent"] = 100f;
+            Tick(main, 6);
             Assert.Equal(0xFFFFFFFFu, main.drv.PowerStage[0]);
             Tick(main);
             Assert.Equal(3u, main.drv.PowerStage[0] & 0xFFFFF);

@@ -114,6 +114,10 @@ namespace PGEDITOR3.Tests
             Assert.Equal(6f, v[38].Voltage);
             Ui.Call(pinMap, "timerFlash_Tick");
             Assert.Equal(3f, v[38].Voltage);
+            // an emptied second set is logged, not thrown out of the timer
+            SetText(pinMap, "textBoxG2", "");
+            Ui.Call(pinMap, "timerFlash_Tick");
+            Assert.Equal(3f, v[38].Voltage);
         });
 
         [Fact]
@@ -175,6 +179,8 @@ namespace PGEDITOR3.Tests
             Assert.Equal(new[] { "R1", "R2" }, json["DicCombineArray"]["R"].ToObject<string[]>());
             // DA_1 and DA_2 in the PG8910C map; POWER1 and POWER2 as power pins 0 and 1
             Assert.Equal(new[] { 40, 41 }, json["RGBPINArray"][0].ToObject<int[]>().Take(2));
+            // no G group: the default layout, DB_1..DB_10 of the PG8910C map
+            Assert.Equal(Enumerable.Range(50, 10), json["RGBPINArray"][1].ToObject<int[]>());
             Assert.Equal(0, (int)json["PowerPINArray"][0][0][0]);
             Assert.Equal(1, (int)json["PowerPINArray"][1][0][0]);
         });
@@ -215,11 +221,14 @@ namespace PGEDITOR3.Tests
         [Fact]
         public void Import_FromAPatternFile_TakesItsPinNames_FromADefinitionShowsItAndApplyWritesIt() => Ui.Run(() =>
         {
-            File.WriteAllLines(Ui.Demo("Other.pattern"), new[] { "SA1,VGH,1", "SA2,VGL,0" });
+            File.WriteAllLines(Ui.Demo("Other.pattern"), new[] { "SA1,VGH,1", "SA2,VGL,0", "SA3" });
             var pinMap = Open(new FormMain());
+            var message = Ui.AnswerMessageBox();
             Import(pinMap, Ui.Demo("Other.pattern"));
             var names = Ui.Get<DataTable>(pinMap, "dtSignalPIN").AsEnumerable().Select(r => r["OLED_PinName"]);
-            Assert.Equal(new[] { "VGH", "VGL" }, names);
+            Assert.Null(message());
+            // a pin with no OLED name gets an empty one
+            Assert.Equal(new[] { "VGH", "VGL", "" }, names);
 
             // another folder's definition, its first pin renamed and its first power pin gone
             var ds = new DataSet();
