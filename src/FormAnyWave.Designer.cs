@@ -26,7 +26,7 @@ namespace PGEDITOR3
             this.BtnSave = new System.Windows.Forms.Button();
             this.panel2 = new System.Windows.Forms.Panel();
             this.panelHeader = new System.Windows.Forms.Panel();
-            this.chKPreView = new System.Windows.Forms.CheckBox();
+            this.chkPreView = new System.Windows.Forms.CheckBox();
             this.label4 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.textBoxHTime = new System.Windows.Forms.TextBox();
@@ -136,7 +136,7 @@ namespace PGEDITOR3
             // panelHeader
             // 
             this.tableLayoutAny.SetColumnSpan(this.panelHeader, 3);
-            this.panelHeader.Controls.Add(this.chKPreView);
+            this.panelHeader.Controls.Add(this.chkPreView);
             this.panelHeader.Controls.Add(this.label4);
             this.panelHeader.Controls.Add(this.label3);
             this.panelHeader.Controls.Add(this.textBoxHTime);
@@ -150,15 +150,15 @@ namespace PGEDITOR3
             this.panelHeader.Size = new System.Drawing.Size(1200, 44);
             this.panelHeader.TabIndex = 5;
             // 
-            // chKPreView
+            // chkPreView
             // 
-            this.chKPreView.AutoSize = true;
-            this.chKPreView.Location = new System.Drawing.Point(694, 10);
-            this.chKPreView.Name = "chKPreView";
-            this.chKPreView.Size = new System.Drawing.Size(72, 16);
-            this.chKPreView.TabIndex = 8;
-            this.chKPreView.Text = "波形预览";
-            this.chKPreView.UseVisualStyleBackColor = true;
+            this.chkPreView.AutoSize = true;
+            this.chkPreView.Location = new System.Drawing.Point(694, 10);
+            this.chkPreView.Name = "chkPreView";
+            this.chkPreView.Size = new System.Drawing.Size(72, 16);
+            this.chkPreView.TabIndex = 8;
+            this.chkPreView.Text = "波形预览";
+            this.chkPreView.UseVisualStyleBackColor = true;
             // 
             // label4
             // 
@@ -531,7 +531,7 @@ namespace PGEDITOR3
         private System.Windows.Forms.TextBox textBoxHTime;
         private System.Windows.Forms.Button BtnPasteRow;
         private System.Windows.Forms.Button BtnCopyRow;
-        private System.Windows.Forms.CheckBox chKPreView;
+        private System.Windows.Forms.CheckBox chkPreView;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem tsmTop;
         private System.Windows.Forms.ToolStripMenuItem tsmBottom;

@@ -187,7 +187,7 @@ namespace PGEDITOR3
 
         private void PreViewWave()
         {
-            if (this.chKPreView.Checked)
+            if (this.chkPreView.Checked)
             {
                 foreach (DataGridViewRow item in this.dViewPin.SelectedRows)
                 {

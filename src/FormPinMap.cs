@@ -527,11 +527,11 @@ namespace PGEDITOR3
                     // OMF8910 group file BtnCombPIN_Click edits.
                     if (!PGName.Contains("8910"))
                     {
-                        BtnCombPIIN.Visible = false;
+                        BtnCombPIN.Visible = false;
                     }
                     else
                     {
-                        BtnCombPIIN.Visible = true;
+                        BtnCombPIN.Visible = true;
                     }
                 }
                 if (DataSetPG.Tables.Count > 1)
@@ -885,7 +885,7 @@ namespace PGEDITOR3
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FormPinMap));
             this.tableLayoutPanel1 = new TableLayoutPanel();
             this.panelEx1 = new Panel();
-            this.BtnCombPIIN = new Button();
+            this.BtnCombPIN = new Button();
             this.groupBox4 = new GroupBox();
             this.textVGL = new TextBox();
             this.textVGH = new TextBox();
@@ -926,7 +926,7 @@ namespace PGEDITOR3
             this.BtnSave = new Button();
             this.textBoxBalanceFile = new TextBox();
             this.BtnExit = new Button();
-            this.buttonDIr = new Button();
+            this.buttonDir = new Button();
             this.groupBox1 = new GroupBox();
             this.labelPINGREEN2 = new Label();
             this.labelPINBLUE2 = new Label();
@@ -976,7 +976,7 @@ namespace PGEDITOR3
             // 
             // panelEx1
             // 
-            this.panelEx1.Controls.Add(this.BtnCombPIIN);
+            this.panelEx1.Controls.Add(this.BtnCombPIN);
             this.panelEx1.Controls.Add(this.groupBox4);
             this.panelEx1.Controls.Add(this.BtnAddPIN);
             this.panelEx1.Controls.Add(this.BtnRemovePIN);
@@ -988,7 +988,7 @@ namespace PGEDITOR3
             this.panelEx1.Controls.Add(this.BtnSave);
             this.panelEx1.Controls.Add(this.textBoxBalanceFile);
             this.panelEx1.Controls.Add(this.BtnExit);
-            this.panelEx1.Controls.Add(this.buttonDIr);
+            this.panelEx1.Controls.Add(this.buttonDir);
             this.panelEx1.Controls.Add(this.groupBox1);
             this.panelEx1.Dock = DockStyle.Right;
             this.panelEx1.Location = new Point(715, 3);
@@ -996,15 +996,15 @@ namespace PGEDITOR3
             this.panelEx1.Size = new Size(247, 588);
             this.panelEx1.TabIndex = 0;
             // 
-            // BtnCombPIIN
+            // BtnCombPIN
             // 
-            this.BtnCombPIIN.Location = new Point(172, 172);
-            this.BtnCombPIIN.Name = "BtnCombPIIN";
-            this.BtnCombPIIN.Size = new Size(63, 23);
-            this.BtnCombPIIN.TabIndex = 51;
-            this.BtnCombPIIN.Text = "CombPIN";
-            this.BtnCombPIIN.UseVisualStyleBackColor = true;
-            this.BtnCombPIIN.Click += new EventHandler(this.BtnCombPIN_Click);
+            this.BtnCombPIN.Location = new Point(172, 172);
+            this.BtnCombPIN.Name = "BtnCombPIN";
+            this.BtnCombPIN.Size = new Size(63, 23);
+            this.BtnCombPIN.TabIndex = 51;
+            this.BtnCombPIN.Text = "CombPIN";
+            this.BtnCombPIN.UseVisualStyleBackColor = true;
+            this.BtnCombPIN.Click += new EventHandler(this.BtnCombPIN_Click);
             // 
             // groupBox4
             // 
@@ -1390,15 +1390,15 @@ namespace PGEDITOR3
             this.BtnExit.Text = "EXIT";
             this.BtnExit.UseVisualStyleBackColor = true;
             // 
-            // buttonDIr
+            // buttonDir
             // 
-            this.buttonDIr.Location = new Point(172, 131);
-            this.buttonDIr.Name = "buttonDIr";
-            this.buttonDIr.Size = new Size(63, 23);
-            this.buttonDIr.TabIndex = 32;
-            this.buttonDIr.Text = "...";
-            this.buttonDIr.UseVisualStyleBackColor = true;
-            this.buttonDIr.Click += new EventHandler(this.buttonDir_Click);
+            this.buttonDir.Location = new Point(172, 131);
+            this.buttonDir.Name = "buttonDir";
+            this.buttonDir.Size = new Size(63, 23);
+            this.buttonDir.TabIndex = 32;
+            this.buttonDir.Text = "...";
+            this.buttonDir.UseVisualStyleBackColor = true;
+            this.buttonDir.Click += new EventHandler(this.buttonDir_Click);
             // 
             // groupBox1
             // 
@@ -1621,7 +1621,7 @@ namespace PGEDITOR3
         private Button BtnSave;
         private TextBox textBoxBalanceFile;
         private Button BtnExit;
-        private Button buttonDIr;
+        private Button buttonDir;
         private GroupBox groupBox1;
         private Label labelPINGREEN2;
         private Label labelPINBLUE2;
@@ -1676,6 +1676,6 @@ namespace PGEDITOR3
         private Label label11;
         private TextBox textREF;
         private Label label12;
-        private Button BtnCombPIIN;
+        private Button BtnCombPIN;
     }
 }

@@ -186,7 +186,7 @@ namespace PGEDITOR3.Tests
         {
             var f = Open();
             var pins = Ui.Get<DataGridView>(f, "dViewPin");
-            Ui.Get<CheckBox>(f, "chKPreView").Checked = true;
+            Ui.Get<CheckBox>(f, "chkPreView").Checked = true;
             Select(pins, 0);
             Select(pins, 1);
             var panel = Ui.Get<FlowLayoutPanel>(f, "fPanel1");
