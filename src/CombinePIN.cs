@@ -101,8 +101,8 @@ namespace PGEDITOR3
                 // Power pins are indexed relative to the start of the power block: POWER1 sits at
                 // table position 112 in both pin maps, so POWER1 gives 0 and POWER40 gives 39. A
                 // PG pin name not found in the map gives -1, which becomes -113 here.
-                int iGlobleIndex = this.GetPinIndexByPGPinName(strPGPinName) - 112;
-                indexList.Add(iGlobleIndex);
+                int iGlobalIndex = this.GetPinIndexByPGPinName(strPGPinName) - 112;
+                indexList.Add(iGlobalIndex);
             }
             return indexList.ToArray();
         }
@@ -151,7 +151,7 @@ namespace PGEDITOR3
                     for (int j = 0; j < pinList.Count; j++)
                     {
                         string pinName = pinList[j];
-                        //此处由OLED信号名称转换到PG pin 名称，再由PG pin 名称转化为对应pin的Globle Index
+                        //此处由OLED信号名称转换到PG pin 名称，再由PG pin 名称转化为对应pin的Global Index
                         this.RGBPINArray[i, j] = this.GetPinIndexByOLEDPinName(pinName);
                     }
                 }
@@ -369,13 +369,13 @@ namespace PGEDITOR3
             // Column 1 holds the OLED signal name and column 0 holds the row's own number.
             string OLEDPinName = dt.Rows[RowIndex][1].ToString();
             object[] arrayRow = dt.Rows[RowIndex].ItemArray;
-            var pinNames = from q in this.DicCombineArray
-                           where q.Value.Contains(OLEDPinName)
-                           select q.Key;
-            foreach (var pinName in pinNames)
+            var groupNames = from q in this.DicCombineArray
+                             where q.Value.Contains(OLEDPinName)
+                             select q.Key;
+            foreach (var groupName in groupNames)
             {
                 var rows = from row in dt.AsEnumerable()
-                           where DicCombineArray[pinName].Contains(row[1].ToString())
+                           where DicCombineArray[groupName].Contains(row[1].ToString())
                            select row;
                 foreach (DataRow row in rows)
                 {

@@ -239,14 +239,14 @@ namespace PGEDITOR3
                 if (!EN) return;
                 // Single quotes are doubled so a pattern name containing ' does not break the
                 // DataTable filter expression.
-                var Things = dtSelectRecipe.Select("[Name]='" + (currentPattern ?? string.Empty).Replace("'", "''") + "'");
-                if (Things.Count() > 0)
+                var recipeRows = dtSelectRecipe.Select("[Name]='" + (currentPattern ?? string.Empty).Replace("'", "''") + "'");
+                if (recipeRows.Count() > 0)
                 {
                     // Only the exact text "True" enables the mode; a failed parse of the current
                     // leaves the target at 0.
-                    bool currentPatternMode = Things[0]["恒流模式"].ToString() == "True" ? true : false;
+                    bool currentPatternMode = recipeRows[0]["恒流模式"].ToString() == "True" ? true : false;
                     float DestCurrent = 0;
-                    float.TryParse(Things[0]["恒流电流"].ToString(), out DestCurrent);
+                    float.TryParse(recipeRows[0]["恒流电流"].ToString(), out DestCurrent);
 
                     setPatternMode(currentPattern, currentPatternMode, DestCurrent);
                 }

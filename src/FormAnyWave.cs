@@ -585,13 +585,10 @@ namespace PGEDITOR3
         /// <summary>
         /// Order matters. The slices are written to the pin first, then padded to the period by
         /// AutoCompleteTime, and only then copied to the pin's group members, so the members
-        /// receive the completed rows. The parameter hides the dtSRC clipboard field; here dtSRC
-        /// means the table passed in.
+        /// receive the completed rows.
         /// </summary>
-        private void UpdatePinWaveSlice(DataTable dtSRC)
+        private void UpdatePinWaveSlice(DataTable dt)
         {
-            DataTable dt = dtSRC;
-
             //avoid error 
             if (this.dViewPin.SelectedRows.Count == 0)
                 return;
@@ -680,10 +677,10 @@ namespace PGEDITOR3
             if (dgdView.Columns[e.ColumnIndex].HeaderText == "Inv")
             {
                 DataTable dt = dgdView.DataSource as DataTable;
-                string gain = dt.Rows[e.RowIndex][e.ColumnIndex].ToString();
-                bool gainValue = false;
-                bool.TryParse(gain, out gainValue);
-                dt.Rows[e.RowIndex][e.ColumnIndex] = !gainValue;
+                string inv = dt.Rows[e.RowIndex][e.ColumnIndex].ToString();
+                bool invValue = false;
+                bool.TryParse(inv, out invValue);
+                dt.Rows[e.RowIndex][e.ColumnIndex] = !invValue;
 
                 pattFile.UpdatePinInfo(e.RowIndex, dt);
             }

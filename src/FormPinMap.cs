@@ -146,17 +146,17 @@ namespace PGEDITOR3
         private void InitDtPGPINColumn()
         {
             DataColumn dcPin_Name = new DataColumn("PG_PinName");
-            DataColumn dcPin_Type = new DataColumn("OLED_PinName");
+            DataColumn dcOLED_PinName = new DataColumn("OLED_PinName");
             DataColumn dcPin_Group = new DataColumn("Pin_Group");
 
             dtSignalPIN.Columns.Add(dcPin_Name);
-            dtSignalPIN.Columns.Add(dcPin_Type);
+            dtSignalPIN.Columns.Add(dcOLED_PinName);
             dtSignalPIN.Columns.Add(dcPin_Group);
 
             // The key is the pair of names, so adding a row whose PG and OLED names both repeat an
             // earlier row throws ConstraintException. The loaders catch it and show the message,
             // and rows added before it stay in the table.
-            dtSignalPIN.PrimaryKey = new DataColumn[] { dcPin_Name, dcPin_Type };
+            dtSignalPIN.PrimaryKey = new DataColumn[] { dcPin_Name, dcOLED_PinName };
         }
 
         private void InitDTPGPowerPINColumn()
@@ -167,9 +167,9 @@ namespace PGEDITOR3
 
             foreach (var item in sColumnName)
             {
-                DataColumn dcPin_Type = new DataColumn(item);
-                dcPin_Type.DefaultValue = " ";
-                dtPowerPIN.Columns.Add(dcPin_Type);
+                DataColumn dcPower = new DataColumn(item);
+                dcPower.DefaultValue = " ";
+                dtPowerPIN.Columns.Add(dcPower);
             }
         }
 
@@ -350,8 +350,8 @@ namespace PGEDITOR3
 
                 if (System.IO.File.Exists(@".\mtp\" + strDirectory + "\\" + OLED_DEF_FILE))
                 {
-                    string filedCurrent = Environment.CurrentDirectory;
-                    string pattern_dir = filedCurrent + "\\mtp\\" + strDirectory;
+                    string currentDirectory = Environment.CurrentDirectory;
+                    string pattern_dir = currentDirectory + "\\mtp\\" + strDirectory;
                     drv.LoadOLEDDefXMLInfo(pattern_dir);
 
                     string BalanceFile = string.Empty;
@@ -371,11 +371,11 @@ namespace PGEDITOR3
 
 
                     // Three entries, read as VGH, VGL, REF.
-                    uint[] vG_vH_Ref = drv.VGHVGLREF;
+                    uint[] vghVglRef = drv.VGHVGLREF;
 
-                    textVGH.Text = vG_vH_Ref[0].ToString();
-                    textVGL.Text = vG_vH_Ref[1].ToString();
-                    textREF.Text = vG_vH_Ref[2].ToString();
+                    textVGH.Text = vghVglRef[0].ToString();
+                    textVGL.Text = vghVglRef[1].ToString();
+                    textREF.Text = vghVglRef[2].ToString();
                 }
                 else
                 {
@@ -414,14 +414,14 @@ namespace PGEDITOR3
                     drv.SetRGBPin(ColorPin);
 
 
-                    uint[] vG_vH_Ref = new uint[3];
+                    uint[] vghVglRef = new uint[3];
 
 
-                    vG_vH_Ref[0] = Convert.ToUInt32(textVGH.Text);
-                    vG_vH_Ref[1] = Convert.ToUInt32(textVGL.Text);
-                    vG_vH_Ref[2] = Convert.ToUInt32(textREF.Text);
+                    vghVglRef[0] = Convert.ToUInt32(textVGH.Text);
+                    vghVglRef[1] = Convert.ToUInt32(textVGL.Text);
+                    vghVglRef[2] = Convert.ToUInt32(textREF.Text);
 
-                    drv.VGHVGLREF = vG_vH_Ref;
+                    drv.VGHVGLREF = vghVglRef;
 
                     string BalanceFile = textBoxBalanceFile.Text;
 
@@ -840,10 +840,10 @@ namespace PGEDITOR3
 
                     foreach (DataRow item in dr)
                     {
-                        var okdPinName = item["OLED_PinName"].ToString();
+                        var oledPinName = item["OLED_PinName"].ToString();
 
-                        if(!string.IsNullOrEmpty(okdPinName))
-                            pins.Add(okdPinName);
+                        if(!string.IsNullOrEmpty(oledPinName))
+                            pins.Add(oledPinName);
                     }
 
 

@@ -98,10 +98,10 @@ namespace PGEDITOR3
                 if (FormMain.port.IsOpen)
                     FormMain.port.Close();
 
-                var port = this.cmbPorts.Text;
+                var portName = this.cmbPorts.Text;
                 config.ComPort = this.cmbPorts.Text;
 
-                FormMain.port = new SerialPort(port, 9600);
+                FormMain.port = new SerialPort(portName, 9600);
                 FormMain.port.Open();
             }
             catch (Exception ex)

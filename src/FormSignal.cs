@@ -50,8 +50,8 @@ namespace PGEDITOR3
                 // Without a pin table the row keeps only its signal name.
                 if (!dtSignalPIN.Columns.Contains("PG_PinName"))
                     continue;
-                string szSignaPINlName = string.Format("[PG_PinName]='{0}'", items[i].Key);
-                DataRow[] results = dtSignalPIN.Select(szSignaPINlName);
+                string strFilter = string.Format("[PG_PinName]='{0}'", items[i].Key);
+                DataRow[] results = dtSignalPIN.Select(strFilter);
                 // If several rows share the PG_PinName, the first one wins.
                 if (results.Count() > 0)
                 {
