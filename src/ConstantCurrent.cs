@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
@@ -244,7 +243,7 @@ namespace PGEDITOR3
                 {
                     // Only the exact text "True" enables the mode; a failed parse of the current
                     // leaves the target at 0.
-                    bool currentPatternMode = recipeRows[0]["恒流模式"].ToString() == "True" ? true : false;
+                    bool currentPatternMode = recipeRows[0]["恒流模式"].ToString() == "True";
                     float DestCurrent = 0;
                     float.TryParse(recipeRows[0]["恒流电流"].ToString(), out DestCurrent);
 
@@ -259,11 +258,8 @@ namespace PGEDITOR3
 
         private void DataTableAddLog(bool bAdd)
         {
-            Stopwatch s = new Stopwatch();
-            s.Start();
             DataRow dr = dtCSV.NewRow();
-            int i = ColorCtrlPIN.GetLength(0);
-            int j = ColorCtrlPIN.GetLength(1);
+            int i, j;
             string colname = string.Empty;
             for (i = 0; i < OutPutColorPinVoltage.GetLength(0); i++)
             {
@@ -281,7 +277,6 @@ namespace PGEDITOR3
             dr["PatternName"] = CurrentPatternName;
             dtCSV.Rows.Add(dr);
             SaveDataTable(dtCSV);
-            long n = s.ElapsedMilliseconds;
 
         }
 
@@ -296,7 +291,7 @@ namespace PGEDITOR3
                 taskSaveDt = Task.Run(() =>
                 {
                     ExcelFileHelper.ExportToExcel(copy, "恒流", string.Format("{0}_恒流调节.xls", DateTime.Now.ToLongDateString()));
-                    return true; ;
+                    return true;
                 });
             }
         }
@@ -304,8 +299,7 @@ namespace PGEDITOR3
         private void GetRGBPinVoltage(PowerInfo SignalInfo)
         {
             if (!isEnable) return;
-            int i = ColorCtrlPIN.GetLength(0);
-            int j = ColorCtrlPIN.GetLength(1);
+            int i, j;
             int ctrlpin = 0;
             try
             {
@@ -500,7 +494,6 @@ namespace PGEDITOR3
                 if (allON == 0) return;
                 if (dtSelectRecipe.Rows.Count > 0)
                 {
-                    DateTime now = DateTime.Now;
                     DateTime offtime = datetimePowerON;
                     //显示并标记当前行
                     uint x = drv.Pattern;

@@ -510,7 +510,7 @@ namespace PGEDITOR3
                 switch (colname)
                 {
                     case "H Cnt":
-                        string h = this.textBoxHTime.Text.ToString();
+                        string h = this.textBoxHTime.Text;
                         double highTime = 0;
                         double.TryParse(h, out highTime);
 
@@ -746,8 +746,7 @@ namespace PGEDITOR3
 
         private void tsmDeleteChart_Click(object sender, EventArgs e)
         {
-            MyChartX chartX = null;
-            chartX = (this.contextMenuStrip1.SourceControl as ZedGraph.ZedGraphControl).Parent.Parent.Parent as MyChartX;
+            MyChartX chartX = (this.contextMenuStrip1.SourceControl as ZedGraph.ZedGraphControl).Parent.Parent.Parent as MyChartX;
             if (chartX != null)
             {
                 RemoveChart(chartX);

@@ -399,8 +399,6 @@ namespace PGEDITOR3
                 // set.
                 if (System.IO.File.Exists(@".\\mtp\\" + strDirectory + "\\OLEDDef.xml"))
                 {
-                    string filedCurrent = Environment.CurrentDirectory;
-
                     uint[] ColorPin = new uint[6];
 
                     ColorPin[0] = Convert.ToUInt32(textBoxRED1.Text);
@@ -808,8 +806,7 @@ namespace PGEDITOR3
             }
             else
             {
-                int currentRowIndex = dataGridViewPowerPIN.CurrentRow.Index;
-                AddPos = currentRowIndex;
+                AddPos = dataGridViewPowerPIN.CurrentRow.Index;
                 dtPowerPIN.Rows.InsertAt(dr, AddPos);
             }
 
@@ -865,9 +862,6 @@ namespace PGEDITOR3
 
         private void DataGridPinName_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            DataGridView dgv = sender as DataGridView;
-            DataTable dt = dgv.DataSource as DataTable;
-
             // Row and column are logged 1-based. Handling this event keeps the grid from showing
             // its own error dialog.
             string strDisplay = string.Format("{0}行,{1}列出现数据错误 ", e.RowIndex + 1, e.ColumnIndex + 1);

@@ -60,7 +60,7 @@ namespace PGEDITOR3
                 // name as text.
                 UpdateButtonState();
                 var pts = SerialPort.GetPortNames();
-                this.cmbPorts.Items.AddRange((object[])pts);
+                this.cmbPorts.Items.AddRange(pts);
             }
             catch (Exception ex)
             {

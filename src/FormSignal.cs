@@ -46,7 +46,7 @@ namespace PGEDITOR3
                 DataRow dr = this.dt.NewRow();
                 this.dt.Rows.Add(dr);
 
-                dr[1] = (object)items[i].Key.ToString();
+                dr[1] = items[i].Key.ToString();
                 // Without a pin table the row keeps only its signal name.
                 if (!dtSignalPIN.Columns.Contains("PG_PinName"))
                     continue;
@@ -55,10 +55,10 @@ namespace PGEDITOR3
                 // If several rows share the PG_PinName, the first one wins.
                 if (results.Count() > 0)
                 {
-                    dr[2] = (object)results[0]["OLED_PinName"].ToString();
+                    dr[2] = results[0]["OLED_PinName"].ToString();
                 }
             }
-            this.DVSignal.DataSource = (object)this.dt;
+            this.DVSignal.DataSource = this.dt;
 
         }
 
