@@ -457,9 +457,9 @@ namespace PGEDITOR3
             // prompt returns null, nothing is written and false tells the save to stop.
             if (!PGTypes.Contains(dtSignalPIN.TableName))
             {
-                var strPGTypes = CustomWindows.ComboBoxInputBox("请输入PG类型", PGTypes, "");
-                if (strPGTypes == null) return false;
-                dtSignalPIN.TableName = strPGTypes;
+                var strPGType = CustomWindows.ComboBoxInputBox("请输入PG类型", PGTypes, "");
+                if (strPGType == null) return false;
+                dtSignalPIN.TableName = strPGType;
             }
 
 
